@@ -21,7 +21,7 @@ namespace Encore.DAL.Publisher
         public FrameworkEventPublisher() : this(new DefaultConfigurationSectionFactory<FrameworkEventPublisherConfigurationSection>(DefaultConfigurationPath).Create())
         { }
 
-        internal FrameworkEventPublisher( Configuration.IEventPublisherConfiguration configuration )
+        internal FrameworkEventPublisher( IEventPublisherConfiguration configuration )
         {
             ArgumentValidator.CheckForNullReference( configuration, "configuration" );
 
